@@ -32,11 +32,12 @@ namespace AdoNetMetadataExplorer {
                     metadata = node.Metadata;
                 }
 
+                DataTable table = metadata as DataTable;
                 m_grid.AutoGenerateColumns = false;
                 m_grid.Columns.Clear();
-                // A null source, from a non-metadata node or a placeholder child, clears the grid.
-                m_grid.DataSource = metadata;
-                DataTable table = metadata as DataTable;
+                // A null source, from a node whose metadata is not a DataTable or a placeholder
+                // child, clears the grid.
+                m_grid.DataSource = table;
                 if (table != null) {
                     foreach (DataColumn column in table.Columns) {
                         DataGridViewColumn uiColumn;

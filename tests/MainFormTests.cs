@@ -65,6 +65,22 @@ namespace AdoNetMetadataExplorer.Tests {
         }
 
         [Fact]
+        public void NodesWithoutATableClearTheGridAndStatus() {
+            TreeNode providers = Expand(m_tree.Nodes, "Provider Factories");
+            TreeNode connectionStrings = Expand(m_tree.Nodes, "Connection Strings");
+            m_tree.SelectedNode = providers;
+            m_tree.SelectedNode = providers.Nodes.Cast<TreeNode>().Single(n => n.Text == "Mono.Data.Sqlite");
+            m_tree.SelectedNode = connectionStrings.Nodes.Cast<TreeNode>().Single(n => n.Text == "Explorer test");
+            Assert.True(m_form.Visible);
+            Assert.Empty(m_grid.Columns.Cast<DataGridViewColumn>());
+            Assert.Equal("", m_statusLabel.Text);
+
+            m_tree.SelectedNode = providers;
+            Assert.NotEmpty(m_grid.Columns.Cast<DataGridViewColumn>());
+            Assert.Equal(m_grid.Rows.Count + " rows", m_statusLabel.Text);
+        }
+
+        [Fact]
         public void ConnectionStringShowsItsSchemaCollections() {
             ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings["Explorer test"];
             using (DbConnection connection = DbProviderFactories.GetFactory(settings.ProviderName).CreateConnection()) {
