@@ -65,6 +65,15 @@ namespace AdoNetMetadataExplorer.Tests {
         }
 
         [Fact]
+        public void ProviderNodeListsItsEnumeratorsDataSources() {
+            Environment.SetEnvironmentVariable("DATA_SOURCES", @"alpha;beta\SQLEXPRESS;gamma\");
+            TreeNode providers = Expand(m_tree.Nodes, "Provider Factories");
+            Assert.Equal(new[] { "alpha", @"beta\SQLEXPRESS", "gamma" },
+                Texts(Expand(providers.Nodes, "DataSourcesStandIn").Nodes));
+            Assert.Empty(Texts(Expand(providers.Nodes, "Mono.Data.Sqlite").Nodes));
+        }
+
+        [Fact]
         public void NodesWithoutATableClearTheGridAndStatus() {
             TreeNode providers = Expand(m_tree.Nodes, "Provider Factories");
             TreeNode connectionStrings = Expand(m_tree.Nodes, "Connection Strings");
