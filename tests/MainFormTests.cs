@@ -32,8 +32,12 @@ namespace AdoNetMetadataExplorer.Tests {
             m_form.Dispose();
         }
 
+        static TreeNode Find(TreeNodeCollection nodes, string text) {
+            return nodes.Cast<TreeNode>().Single(n => n.Text == text);
+        }
+
         static TreeNode Expand(TreeNodeCollection nodes, string text) {
-            TreeNode node = nodes.Cast<TreeNode>().Single(n => n.Text == text);
+            TreeNode node = Find(nodes, text);
             node.Expand();
             return node;
         }
@@ -78,8 +82,8 @@ namespace AdoNetMetadataExplorer.Tests {
             TreeNode providers = Expand(m_tree.Nodes, "Provider Factories");
             TreeNode connectionStrings = Expand(m_tree.Nodes, "Connection Strings");
             m_tree.SelectedNode = providers;
-            m_tree.SelectedNode = providers.Nodes.Cast<TreeNode>().Single(n => n.Text == "Mono.Data.Sqlite");
-            m_tree.SelectedNode = connectionStrings.Nodes.Cast<TreeNode>().Single(n => n.Text == "Explorer test");
+            m_tree.SelectedNode = Find(providers.Nodes, "Mono.Data.Sqlite");
+            m_tree.SelectedNode = Find(connectionStrings.Nodes, "Explorer test");
             Assert.True(m_form.Visible);
             Assert.Empty(m_grid.Columns.Cast<DataGridViewColumn>());
             Assert.Equal("", m_statusLabel.Text);
@@ -105,7 +109,7 @@ namespace AdoNetMetadataExplorer.Tests {
             TreeNode collections = Expand(connectionNode.Nodes, "MetaDataCollections");
             Assert.Contains("Columns", Texts(collections.Nodes));
 
-            m_tree.SelectedNode = collections.Nodes.Cast<TreeNode>().Single(n => n.Text == "Tables");
+            m_tree.SelectedNode = Find(collections.Nodes, "Tables");
             Assert.Contains(m_grid.Rows.Cast<DataGridViewRow>(),
                 r => (string)((DataRowView)r.DataBoundItem)["TABLE_NAME"] == "planets");
             Assert.Equal(m_grid.Rows.Count + " rows", m_statusLabel.Text);

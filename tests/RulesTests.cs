@@ -1,7 +1,7 @@
 using System;
 using System.Data;
-using System.Linq;
 using System.Data.Common;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
