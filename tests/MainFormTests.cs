@@ -82,6 +82,7 @@ namespace AdoNetMetadataExplorer.Tests {
             TreeNode providers = Expand(m_tree.Nodes, "Provider Factories");
             TreeNode connectionStrings = Expand(m_tree.Nodes, "Connection Strings");
             m_tree.SelectedNode = providers;
+            m_tree.SelectedNode = connectionStrings;
             m_tree.SelectedNode = Find(providers.Nodes, "Mono.Data.Sqlite");
             m_tree.SelectedNode = Find(connectionStrings.Nodes, "Explorer test");
             Assert.True(m_form.Visible);
