@@ -136,7 +136,7 @@ namespace AdoNetMetadataExplorer {
                     StringBuilder buffer = new StringBuilder((string)(row["ServerName"]));
                     object instanceName = row["InstanceName"];
                     // An instance name of DBNull or empty means the default instance, shown as the
-                    // bare server name; otherwise it reads as "server\\instance".
+                    // bare server name; otherwise it reads as "server\instance".
                     if (instanceName != DBNull.Value) {
                         string s = (string)instanceName;
                         if (!string.IsNullOrEmpty(s)) {
